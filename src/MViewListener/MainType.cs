@@ -63,3 +63,10 @@ public struct AppsData
     /// </summary>
     public bool Support => (App.appsType & Type) != 0;
 }
+
+[Flags]
+public enum AppsType
+{
+    None = 0,
+    MView = 1,
+}
