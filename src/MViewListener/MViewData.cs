@@ -69,8 +69,10 @@ public class MViewData
       catch (Exception) {}
       finally
       {
-         Marshal.FinalReleaseComObject (shortcut);
-         Marshal.FinalReleaseComObject (shell);
+         if (shortcut != null)
+            Marshal.FinalReleaseComObject (shortcut);
+         if (shell != null)
+            Marshal.FinalReleaseComObject (shell);
       }
       return false;
    }
