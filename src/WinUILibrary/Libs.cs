@@ -60,7 +60,6 @@ namespace WinUILibrary
 			// back unchanged.
 			if (1 < args.Length && args[1].StartsWith(key))
 			{
-				String[] strs;
 				// "$!$" stands for a space inside the packed argument.
 				String st = args[1].Substring(key.Length).Replace("$!$", " ");
 				int s = st.IndexOf('[');
