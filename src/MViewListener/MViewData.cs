@@ -36,10 +36,9 @@ public class MViewData
          set (param);
       if (string.IsNullOrEmpty (MediaFile) || string.IsNullOrEmpty (ImageFile))
           return false;
-      var strArgs    = Path.GetFileName (MediaFile);
       // The shortcut is named after the media file, so saving the same media again targets the
       // same .lnk, e.g. "clip.mp4" gives "clip.mp4.lnk".
-      var linkFile   = Path.Combine (strFolder, strArgs) + ".lnk";
+      var linkFile   = Path.Combine (strFolder, Path.GetFileName (MediaFile)) + ".lnk";
       // Quotes are stripped because the argument is wrapped in quotes below and an embedded one
       // would end it early.
       var mediaArg   = MediaFile.Replace ("\"", string.Empty);
